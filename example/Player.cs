@@ -7,10 +7,20 @@ using UnityWP8Plugin;
 
 public static class Player
 {
-    /// <summary>Loads level 0, the main menu, and runs its first frames.</summary>
-    public static void Start()
+    private static bool started;
+
+    /// <summary>The next action other than pref, installed and screen starts the game anew.</summary>
+    public static void NewGame()
     {
         Engine.levelBuilder = Scenes.Build;
+        started = false;
+    }
+
+    /// <summary>Loads level 0, the main menu, as the engine does at launch, and runs its first frames.</summary>
+    private static void Start()
+    {
+        if (started) return;
+        started = true;
         Application.LoadLevel(Levels.mainMenu);
         Engine.Run(0.1f);
     }
@@ -18,6 +28,7 @@ public static class Player
     public static void Run(params string[] args)
     {
         for (int i = 0; i < args.Length; i++) {
+            if (args[i] != "pref" && args[i] != "installed" && args[i] != "screen") Start();
             switch (args[i]) {
             case "tap": Press(args[++i], 0f); break;
             case "hold": Press(args[++i], Number(args[++i])); break;
@@ -43,7 +54,7 @@ public static class Player
             case "screen":
                 Screen.width = (int)Number(args[++i]);
                 Screen.height = (int)Number(args[++i]);
-                Engine.Frame();
+                if (started) Engine.Frame();
                 break;
             case "show": Show(); break;
             case "guid":
@@ -52,6 +63,7 @@ public static class Player
             default: Console.WriteLine("Unknown action: " + args[i]); break;
             }
         }
+        Start();
     }
 
     private static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }

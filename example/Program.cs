@@ -3,7 +3,7 @@ public static class Program
 {
     public static void Main(string[] args)
     {
-        Player.Start();
+        Player.NewGame();
         Player.Run(args);
     }
 }
