@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using UnityEngine;
 using UnityWP8Plugin;
 using Xunit;
@@ -26,6 +27,8 @@ public class CatalogueTests
     public void AppCatalogueGivesLinksAndStartsAnInstalledFullVersion()
     {
         Game.Reset();
+        typeof(AppInfo).GetField("currentAppInfo", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+        Assert.Equal("market://details?id=net.torvotor.Nature" + referrer, AppInfo.AppRateURL);
         Assert.Equal(AppInfo.ID.Nature, AppInfo.Id);
         Assert.True(AppInfo.IsFullVersion);
         AppInfo free = AppInfo.Get(AppInfo.ID.VegeFruits);

@@ -128,6 +128,7 @@ public class MenuTests
         Assert.Equal(80f, balloon.transform.localScale.x, 3);
         Assert.Equal(222f, Game.Get<TransformResizer>("Film").transform.localScale.x);
 
+        Game.Get<TransformResizer>("Film").target = null;
         Game.Run("screen", "1100", "750", "wait", "0.5");
         Assert.Equal(166.5f, Game.Get<TransformResizer>("Film").transform.localScale.x, 1);
         Assert.True(Game.IsShown("Balloon"));

@@ -221,6 +221,7 @@ public class AppInfo
     {
         get
         {
+            CheckAppInfo();
             return AppInfo.currentAppInfo.appPurchaseURL;
         }
     }
@@ -264,6 +265,7 @@ public class AppInfo
     {
         get
         {
+            CheckAppInfo();
             return AppInfo.currentAppInfo.appRateURL;
         }
     }
@@ -286,7 +288,8 @@ public class AppInfo
             AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
             AndroidJavaObject ca = up.GetStatic<AndroidJavaObject>("currentActivity");
             AndroidJavaObject packageManager = ca.Call<AndroidJavaObject>("getPackageManager");
-            packageManager.Call<AndroidJavaObject>("getLaunchIntentForPackage", app.bundleId);
+            if (packageManager.Call<AndroidJavaObject>("getLaunchIntentForPackage", app.bundleId) == null)
+                throw new System.Exception("no launch intent");
             Debug.LogWarning("App Installed! ->" + app.bundleId);
             return true;
         }

@@ -165,7 +165,7 @@ public class SlideShowControl : MonoBehaviour {
 	}
 
     private void ExitLevel() {
-        cardViewA.Unload();
+        cardViewB.Unload();
 
         Levels.SelectLevel(Levels.mainMenu);
     }

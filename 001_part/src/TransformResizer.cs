@@ -25,7 +25,7 @@ public class TransformResizer : MonoBehaviour {
 	}
 
     void ApplyScaleX() {
-        if (target && maxScreenAspect > minScreenAspect) {
+        if (maxScreenAspect > minScreenAspect) {
 
             float screenAspect = (float)Screen.width / Screen.height;
             float scaleX;
@@ -49,7 +49,7 @@ public class TransformResizer : MonoBehaviour {
 
     private float getEasyHash() {
         // A cheap fingerprint of the settings that changes when any inspector value is edited.
-        return minScaleX / 512f + maxScaleX + (minScreenAspect + maxScreenAspect * 8) * 4096f;
+        return minScaleX * 512f + maxScaleX + (minScreenAspect + maxScreenAspect * 8) * 4096f;
     }
 
 	

@@ -1,6 +1,6 @@
 // Stand-in for the Android device behind Unity's AndroidJavaClass/AndroidJavaObject. It answers
 // exactly the calls that AppInfo and VkApi make: UnityPlayer.currentActivity, getPackageManager,
-// getLaunchIntentForPackage (an intent for an installed package, else an exception), startActivity,
+// getLaunchIntentForPackage (an intent for an installed package, else null, as Android answers), startActivity,
 // and the immersive-mode call getWindow().getDecorView().setSystemUiVisibility(flags), logged when
 // the flags change.
 using System;
@@ -44,8 +44,7 @@ namespace UnityEngine
             case "android.app.Activity.getPackageManager":
                 return new AndroidJavaObject("android.content.pm.PackageManager");
             case "android.content.pm.PackageManager.getLaunchIntentForPackage":
-                if (!AndroidDevice.installedPackages.Contains((string)args[0]))
-                    throw new Exception("java.lang.NullPointerException: no launch intent for " + args[0]);
+                if (!AndroidDevice.installedPackages.Contains((string)args[0])) return null;
                 return new AndroidJavaObject("android.content.Intent", args[0]);
             case "android.app.Activity.startActivity":
                 Debug.Log("Android: started " + ((AndroidJavaObject)args[0]).value);
