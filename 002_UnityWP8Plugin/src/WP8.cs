@@ -44,29 +44,24 @@ namespace UnityWP8Plugin
 		
 		public static string GetMyInstalledAppList ()
 		{
-			string ret = "GetMyInstalledAppList: Not Windows Phone";
-			return ret;
+			return "GetMyInstalledAppList: Not Windows Phone";
 		}
 			
 		public static bool IsApplicationInstalled(string ProductId)
 		{
 			// Off the phone every app reports as not installed, and the Start methods always
 			// return false without launching anything.
-			bool bInstalled = false;
-			return bInstalled;
+			return false;
 		}
 		
 		public static bool StartApplicationIfInstalled(string ProductId)
 		{
-			bool result = false;
-			return result;
-			
-			}
+			return false;
+		}
 
 		public static bool StartApplicationByUri(string uriToLaunch)
 		{
-			bool result = false;
-			return result;
+			return false;
 		}
 		
 
