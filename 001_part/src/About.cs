@@ -76,6 +76,6 @@ public class About : MonoBehaviour
 
     private void OnCloseClick()
     {
-        Levels.SelectLevel(0);
+        Levels.SelectLevel(Levels.mainMenu);
     }
 }

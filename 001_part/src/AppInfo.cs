@@ -200,9 +200,8 @@ public class AppInfo
         get
         {
             CheckAppInfo();
-            string result = appNameExt;
             char[] removeChars = { ' ', '.' };
-            return "torvotor-" + result.Trim(removeChars);
+            return "torvotor-" + appNameExt.Trim(removeChars);
         }
     }
 

@@ -55,7 +55,7 @@ public class MyViewPort : MonoBehaviour
 				if(dragCam && mRoot && height > 0) {
 					// Converts screen pixels to UI units so dragging follows the finger inside the
 					// smaller viewport.
-					dragCam.scale.x = (mRoot).manualHeight / height / mRoot.pixelSizeAdjustment;
+					dragCam.scale.x = mRoot.manualHeight / height / mRoot.pixelSizeAdjustment;
 				}
 			}
 		}
